@@ -39,8 +39,8 @@ public class PolygonAnimateTriggerUp : MonoBehaviour
     {
         if (col.gameObject.tag == "Player")
         {
-            // Entering jumps the platform straight to the top end before motion starts.
-            transform.position = pos2;
+            // Entering starts the platform from its low end, so it rises from there.
+            transform.position = pos1;
             StartCoroutine("Move");
         }
     }

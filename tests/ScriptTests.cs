@@ -64,12 +64,12 @@ public class ScriptTests
         Assert.Equal(0f, lift.transform.position.y);
 
         lift.OnTriggerEnter(Collider("Player"));
-        Assert.Equal(5.5f, lift.transform.position.y);
+        Assert.Equal(0.5f, lift.transform.position.y);
         Run(1.5f);
-        Assert.Equal(6f, lift.transform.position.y);
+        Assert.Equal(2f, lift.transform.position.y);
         lift.OnTriggerExit(Collider("Enemy"));
         Run(0.5f);
-        Assert.Equal(5.5f, lift.transform.position.y);
+        Assert.Equal(2.5f, lift.transform.position.y);
 
         lift.OnTriggerExit(Collider("Player"));
         Run(1);
