@@ -14,27 +14,23 @@ public class crouch : MonoBehaviour
         // so each full press leaves the object 0.2 higher.
         if (Input.GetKeyDown("c"))
         {
-            var y = transform.position.y - 0.5f;
             var vec = transform.position;
-            vec.y = y;
+            vec.y -= 0.5f;
             transform.position = vec;
 
-            var scalex = 0.25f;
             var vecScale = transform.localScale;
-            vecScale.y = scalex;
+            vecScale.y = 0.25f;
             transform.localScale = vecScale;
         }
 
         if (Input.GetKeyUp("c"))
         {
-            var y = transform.position.y + 0.7f;
             var vec = transform.position;
-            vec.y = y;
+            vec.y += 0.7f;
             transform.position = vec;
 
-            var scalex = 1.0f;
             var vecScale = transform.localScale;
-            vecScale.y = scalex;
+            vecScale.y = 1.0f;
             transform.localScale = vecScale;
         }
     }
